@@ -1,0 +1,22 @@
+using UnityEngine;
+
+[System.Serializable]
+public class CardRed : MonoBehaviour {
+
+	void Update() {
+		bool enabled = true;
+		// Clickable only while the gamble round is open, gamblego 2 or above.
+		if (machine.gamblego < 2) if (collider.enabled == enabled) collider.enabled = false;
+		if (machine.gamblego >= 2) if (!collider.enabled) collider.enabled = true;
+	}
+	
+	public void Selected () {
+		if (machine.gamblego >= 2) {
+			GameObject.FindWithTag("Player").SendMessage("CardFlip");
+			// gamblepick 4 means red; gamblego 3 blocks repeat picks.
+			machine.gamblepick = 4;
+			machine.gamblego = 3;
+		}
+	}
+	
+}

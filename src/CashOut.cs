@@ -1,0 +1,26 @@
+using UnityEngine;
+
+[System.Serializable]
+public class CashOut : MonoBehaviour {
+
+	public AudioClip beep;
+	
+	void Update() {
+		bool enabled = true;
+		if (machine.gamblego < 2) if (collider.enabled == enabled) collider.enabled = false;
+		if (machine.gamblego >= 2) if (!collider.enabled) collider.enabled = true;
+	}
+	
+	public void Selected () {
+		if(machine.soundfx) audio.PlayOneShot(beep);
+		CameraS.camP = machine.maincamV;
+		// Gives back the win held during the gamble, then closes the round and saves the new
+		// credits.
+		machine.credits += machine.totalwin;
+		machine.lifewinsCredits += machine.totalwin;
+		machine.gamblego = 0;
+		
+		EncryptPP.saveint("8251", "2462", machine.credits);
+	}
+	
+}
