@@ -13,13 +13,13 @@ public static class example {
 	public static GameObject player, camera;
 	static string logshown = "";
 
-	static void part<T> (string name, bool lit, bool sound) where T : MonoBehaviour, new() {
+	static T part<T> (string name, bool lit, bool sound) where T : MonoBehaviour, new() {
 		var made = new GameObject(name);
 		if (lit) made.AddComponent<Light>();
 		made.AddComponent<Collider>();
 		if (sound) made.AddComponent<AudioSource>();
-		made.AddComponent<T>();
 		taps[name] = made;
+		return made.AddComponent<T>();
 	}
 
 	public static void scene () {
@@ -39,17 +39,16 @@ public static class example {
 		part<LineMinus>("lineminus", true, false);
 		part<LineMax>("linemax", true, false);
 		part<Spin>("spin", true, false);
-		part<Gamble>("gamble", true, true);
-		taps["gamble"].GetComponent<Gamble>().beep = new AudioClip();
-		taps["gamble"].GetComponent<Gamble>().MiniGame = new GameObject("minigame");
+		var gamble = part<Gamble>("gamble", true, true);
+		gamble.beep = new AudioClip();
+		gamble.MiniGame = new GameObject("minigame");
 		part<CardBlack>("black", false, false);
 		part<CardRed>("red", false, false);
 		part<CardClubs>("clubs", false, false);
 		part<CardSpades>("spades", false, false);
 		part<CardHearts>("hearts", false, false);
 		part<CardDiamonds>("diamonds", false, false);
-		part<CashOut>("cashout", false, true);
-		taps["cashout"].GetComponent<CashOut>().beep = new AudioClip();
+		part<CashOut>("cashout", false, true).beep = new AudioClip();
 	}
 
 	public static void run (float seconds) {

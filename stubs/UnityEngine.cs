@@ -53,7 +53,7 @@ public class GameObject : Object {
 	/// </summary>
 	public void SendMessage (string method, object value) {
 		var found = false;
-		foreach (var script in components.OfType<MonoBehaviour>().ToList()) found |= PlayerLoop.call(script, method, value);
+		foreach (var script in scripts.ToList()) found |= PlayerLoop.call(script, method, value);
 		if (!found) throw new MissingMethodException(name, method);
 	}
 
