@@ -90,7 +90,7 @@ public class Adverts : MonoBehaviour {
 			Menu.debuglog += " AD STATE: fetch failed; ";
 			adReady = false;
 			yield return new WaitForSeconds(15);
-			HZInterstitialAd.fetch("EgyptianSlots");
+			HZInterstitialAd.fetch("Slots");
 		}
 	}
 }

@@ -10,17 +10,16 @@ public class BetAdd : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// Lights only if raising the bet by one still fits within combined credits; equal is
-		// neither branch, leaving the light as it was.
+		// Lights only if raising the bet by one still fits within combined credits.
 		if (((machine.bet+1) * machine.lines) > (machine.credits+machine.tapjoycredits)) if (light.range != 0) light.range = 0;
-		if (((machine.bet+1) * machine.lines) < (machine.credits+machine.tapjoycredits)) if (light.range != machine.lightrange) {
+		if (((machine.bet+1) * machine.lines) <= (machine.credits+machine.tapjoycredits)) if (light.range != machine.lightrange) {
 			light.range = machine.lightrange;
 			RenderSettings.haloStrength = 0.5f;
 		}
 	}
 	
 	public void Selected () {
-		// Strict less-than, so a bet that would use every remaining credit is refused.
-		if (((machine.bet+1) * machine.lines) < (machine.credits+machine.tapjoycredits)) GameObject.FindWithTag("Player").SendMessage("changebet", 1);
+		// A bet that uses every remaining credit is allowed.
+		if (((machine.bet+1) * machine.lines) <= (machine.credits+machine.tapjoycredits)) GameObject.FindWithTag("Player").SendMessage("changebet", 1);
 	}
 }

@@ -19,8 +19,8 @@ public class LineAdd : MonoBehaviour {
 	}
 	
 	public void Selected () {
-		// Adding a line must leave the total bet below combined credits, not equal to it.
-		if (machine.lines < 25 && (machine.bet * (machine.lines + 1)) < (machine.credits+machine.tapjoycredits)) GameObject.FindWithTag("Player").SendMessage("changelines", 1);
+		// Adding a line must keep the total bet within combined credits.
+		if (machine.lines < 25 && (machine.bet * (machine.lines + 1)) <= (machine.credits+machine.tapjoycredits)) GameObject.FindWithTag("Player").SendMessage("changelines", 1);
 	}
 	
 }

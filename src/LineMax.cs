@@ -10,8 +10,7 @@ public class LineMax : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// Lit only if 25 lines at the current bet are affordable; equality counts as affordable
-		// here, unlike LineAdd.
+		// Lit only if 25 lines at the current bet are affordable; equality counts as affordable.
 		if (machine.lines == 25 || machine.bet * 25 > (machine.credits+machine.tapjoycredits)) if (light.range != 0) light.range = 0;
 		if (machine.lines < 25 && machine.bet * 25 <= (machine.credits+machine.tapjoycredits)) if (light.range != machine.lightrange) {
 			light.range = machine.lightrange;

@@ -19,7 +19,7 @@ public class Spin : MonoBehaviour {
 	}
 	
 	public void Selected () {
-		// The prompt needs a shortfall of two or more; short by exactly one, a press does nothing.
-		if ((machine.credits+machine.tapjoycredits) >= machine.totalbet && machine.isSpinning == false) GameObject.FindWithTag("Player").SendMessage("SpinSet"); else if ((machine.credits+machine.tapjoycredits)+1 < machine.totalbet) GameObject.FindWithTag("Player").SendMessage("promptcredits");
+		// Any shortfall prompts for credits.
+		if ((machine.credits+machine.tapjoycredits) >= machine.totalbet && machine.isSpinning == false) GameObject.FindWithTag("Player").SendMessage("SpinSet"); else if ((machine.credits+machine.tapjoycredits) < machine.totalbet) GameObject.FindWithTag("Player").SendMessage("promptcredits");
 	}
 }

@@ -25,7 +25,7 @@ public class jobs {
 		Assert.Equal(1, machine.bet);
 		press("betadd");
 		Assert.Equal(2, machine.totalbet);
-		machine.credits = 3;
+		machine.credits = 2;
 		press("betadd");
 		Assert.Equal(2, machine.bet);
 	}
@@ -173,13 +173,12 @@ public class jobs {
 	}
 
 	[Fact]
-	public void line_max_lights_at_exactly_affordable_where_line_add_refuses () {
+	public void line_max_lights_and_line_add_adds_at_exactly_affordable () {
 		machine.credits = 25;
 		player.SendMessage("changelines", 23);
-		press("lineadd");
-		Assert.Equal(24, machine.lines);
+		run(0.1f);
 		Assert.Equal(machine.lightrange, taps["linemax"].GetComponent<Light>().range);
-		press("linemax");
+		press("lineadd");
 		Assert.Equal(25, machine.lines);
 	}
 }
