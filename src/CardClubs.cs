@@ -4,8 +4,7 @@ using UnityEngine;
 public class CardClubs : MonoBehaviour {
 
 	void Update() {
-		bool enabled = true;
-		if (machine.gamblego < 2) if (collider.enabled == enabled) collider.enabled = false;
+		if (machine.gamblego < 2) if (collider.enabled) collider.enabled = false;
 		if (machine.gamblego >= 2) if (!collider.enabled) collider.enabled = true;
 	}
 	

@@ -4,9 +4,8 @@ using UnityEngine;
 public class CardHearts : MonoBehaviour {
 
 	void Update() {
-		bool enabled = true;
 		// Clickable only while the gamble round is open, gamblego 2 or above.
-		if (machine.gamblego < 2) if (collider.enabled == enabled) collider.enabled = false;
+		if (machine.gamblego < 2) if (collider.enabled) collider.enabled = false;
 		if (machine.gamblego >= 2) if (!collider.enabled) collider.enabled = true;
 	}
 	

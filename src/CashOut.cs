@@ -6,8 +6,7 @@ public class CashOut : MonoBehaviour {
 	public AudioClip beep;
 	
 	void Update() {
-		bool enabled = true;
-		if (machine.gamblego < 2) if (collider.enabled == enabled) collider.enabled = false;
+		if (machine.gamblego < 2) if (collider.enabled) collider.enabled = false;
 		if (machine.gamblego >= 2) if (!collider.enabled) collider.enabled = true;
 	}
 	
