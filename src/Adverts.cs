@@ -31,8 +31,7 @@ public class Adverts : MonoBehaviour {
 		// cap applies from 15 lines down.
 		if (loss >= (25 - machine.lines + 5) || loss >= 15 || spin >= 25 || idletime >= 60)
 		if (machine.showAds == true) if (adReady == true) {
-			var adname = "";
-			adname = "null";
+			var adname = "null";
 			if (loss >= (25 - machine.lines + 5) || loss >= 15) {
 				adname = "Slots";
 				loss = 0;
@@ -56,7 +55,7 @@ public class Adverts : MonoBehaviour {
 			if(adname == "null") Menu.debuglog += " Show Interstitial: NOT READY ";
 		}
 		
-		idletime += (1*Time.deltaTime);
+		idletime += Time.deltaTime;
 	}
 
 	void Awake() {

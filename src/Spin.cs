@@ -11,9 +11,9 @@ public class Spin : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		// Dark while reels turn or the total bet exceeds combined credits.
-		if (machine.isSpinning != false || (machine.credits+machine.tapjoycredits) < machine.totalbet) if (light.range != 0) light.range = 0;
-		if ((machine.credits+machine.tapjoycredits) >= machine.totalbet && machine.isSpinning == false) if (light.range != (machine.lightrange*1)) {
-			light.range = (machine.lightrange*1);
+		if (machine.isSpinning || (machine.credits+machine.tapjoycredits) < machine.totalbet) if (light.range != 0) light.range = 0;
+		if ((machine.credits+machine.tapjoycredits) >= machine.totalbet && machine.isSpinning == false) if (light.range != machine.lightrange) {
+			light.range = machine.lightrange;
 			RenderSettings.haloStrength = 0.5f;
 		}
 	}
