@@ -10,15 +10,13 @@ public class EncryptPP : MonoBehaviour {
 	public static void saveint ( string keyA, string keyB, int number ) {
 		// Random.Range with ints excludes the upper bound, so the multiplier is 10 to 98 and
 		// always exactly two digits, which loadint relies on.
-		var encryptA = Random.Range(10,99);
-		var valueE = string.Empty;
-		valueE = string.Empty+encryptA+(number*encryptA);
-		PlayerPrefs.SetString(keyA, valueE);
+		var multiplier = Random.Range(10,99);
+		var scrambled = string.Empty+multiplier+(number*multiplier);
+		PlayerPrefs.SetString(keyA, scrambled);
 		
-		encryptA = Random.Range(10,99);
-		valueE = string.Empty;
-		valueE = string.Empty+encryptA+(number*encryptA);
-		PlayerPrefs.SetString(keyB, valueE);
+		multiplier = Random.Range(10,99);
+		scrambled = string.Empty+multiplier+(number*multiplier);
+		PlayerPrefs.SetString(keyB, scrambled);
 	}
 	
 	/// <summary>
@@ -26,42 +24,42 @@ public class EncryptPP : MonoBehaviour {
 	/// missing key yields an empty string, and indexing it throws.
 	/// </summary>
 	public static int loadint ( string keyA, string keyB ) {
-		var valueX = PlayerPrefs.GetString(keyA);
-		var encrypt1 = string.Empty+valueX[0]+valueX[1];
-		var encrypt2 = string.Empty;
+		var scrambled = PlayerPrefs.GetString(keyA);
+		var multipliertext = string.Empty+scrambled[0]+scrambled[1];
+		var producttext = string.Empty;
 		
-		for (var lx = 2; lx < (valueX.Length); lx++)
+		for (var lx = 2; lx < scrambled.Length; lx++)
 		{
-			encrypt2 += string.Empty+valueX[lx];
+			producttext += scrambled[lx];
 		}
 		
-		var final1 = int.Parse(encrypt2);
-		var final2 = int.Parse(encrypt1);
-		var finalresultA = (final1 / final2);
+		var product = int.Parse(producttext);
+		var multiplier = int.Parse(multipliertext);
+		var resultA = product / multiplier;
 		
-		valueX = PlayerPrefs.GetString(keyB);
-		encrypt1 = string.Empty+valueX[0]+valueX[1];
-		encrypt2 = string.Empty;
+		scrambled = PlayerPrefs.GetString(keyB);
+		multipliertext = string.Empty+scrambled[0]+scrambled[1];
+		producttext = string.Empty;
 		
-		for (var lx2 = 2; lx2 < (valueX.Length); lx2++)
+		for (var lx = 2; lx < scrambled.Length; lx++)
 		{
-			encrypt2 += string.Empty+valueX[lx2];
+			producttext += scrambled[lx];
 		}
 		
-		final1 = int.Parse(encrypt2);
-		final2 = int.Parse(encrypt1);
-		var finalresultB = (final1 / final2);
+		product = int.Parse(producttext);
+		multiplier = int.Parse(multipliertext);
+		var resultB = product / multiplier;
 		
 		
 		// The two copies were scrambled independently, so a mismatch means one was edited; every
 		// saved preference is then wiped and 0 returned.
-		if (finalresultA != finalresultB)
+		if (resultA != resultB)
 		{
 			PlayerPrefs.DeleteAll();
 			return 0;
 		}
 		
-		return finalresultA;
+		return resultA;
 	}
 	
 	/// <summary>
@@ -69,53 +67,51 @@ public class EncryptPP : MonoBehaviour {
 	/// loadfloat must parse back.
 	/// </summary>
 	public static void savefloat ( string keyA, string keyB, float number ) {
-		var encryptA = Random.Range(10,99);
-		var valueE = string.Empty;
-		valueE = string.Empty+encryptA+(number*encryptA);
-		PlayerPrefs.SetString(keyA, valueE);
+		var multiplier = Random.Range(10,99);
+		var scrambled = string.Empty+multiplier+(number*multiplier);
+		PlayerPrefs.SetString(keyA, scrambled);
 		
-		encryptA = Random.Range(10,99);
-		valueE = string.Empty;
-		valueE = string.Empty+encryptA+(number*encryptA);
-		PlayerPrefs.SetString(keyB, valueE);
+		multiplier = Random.Range(10,99);
+		scrambled = string.Empty+multiplier+(number*multiplier);
+		PlayerPrefs.SetString(keyB, scrambled);
 	}
 	
 	public static float loadfloat ( string keyA, string keyB ) {
-		var valueX = PlayerPrefs.GetString(keyA);
-		var encrypt1 = string.Empty+valueX[0]+valueX[1];
-		var encrypt2 = string.Empty;
+		var scrambled = PlayerPrefs.GetString(keyA);
+		var multipliertext = string.Empty+scrambled[0]+scrambled[1];
+		var producttext = string.Empty;
 		
-		for (var lx = 2; lx < (valueX.Length); lx++)
+		for (var lx = 2; lx < scrambled.Length; lx++)
 		{
-			encrypt2 += string.Empty+valueX[lx];
+			producttext += scrambled[lx];
 		}
 		
-		var final1 = float.Parse(encrypt2);
-		var final2 = int.Parse(encrypt1);
-		var finalresultA = (final1 / final2);
+		var product = float.Parse(producttext);
+		var multiplier = int.Parse(multipliertext);
+		var resultA = product / multiplier;
 		
-		valueX = PlayerPrefs.GetString(keyB);
-		encrypt1 = string.Empty+valueX[0]+valueX[1];
-		encrypt2 = string.Empty;
+		scrambled = PlayerPrefs.GetString(keyB);
+		multipliertext = string.Empty+scrambled[0]+scrambled[1];
+		producttext = string.Empty;
 		
-		for (var lx2 = 2; lx2 < (valueX.Length); lx2++)
+		for (var lx = 2; lx < scrambled.Length; lx++)
 		{
-			encrypt2 += string.Empty+valueX[lx2];
+			producttext += scrambled[lx];
 		}
 		
-		final1 = float.Parse(encrypt2);
-		final2 = int.Parse(encrypt1);
-		var finalresultB = (final1 / final2);
+		product = float.Parse(producttext);
+		multiplier = int.Parse(multipliertext);
+		var resultB = product / multiplier;
 		
 		
 		// Exact float comparison: rounding in the product text can make two honest copies differ
 		// and wipe all preferences.
-		if (finalresultA != finalresultB)
+		if (resultA != resultB)
 		{
 			PlayerPrefs.DeleteAll();
 			return 0;
 		}
 		
-		return finalresultA;
+		return resultA;
 	}
 }
